@@ -483,8 +483,7 @@ public class P5UI_301_InTime : MonoBehaviour {
 		GameServer.statsQuery(new StatsQuery(StatsAction.spend, "credit", 30), GameServer.EmptyCallback);
 		
 		Debug.Log("賭神多人mainhall type ="+MainHall.godMode+"模式 = "+MjGameControl.GameMode);
-		// Hidden here, but waitTwoSecCheatMode turns the leave button back on right after this
-		// returns, and also when the credit check fails.
+		// The god-of-gamblers table has no leave button.
 		MjGameControl.instance.leaveRoomButton.SetActive (false);
 
 	}
@@ -496,7 +495,6 @@ public class P5UI_301_InTime : MonoBehaviour {
 		Loading.Hide();
 		bgshow.SetActive (false);
 		cheatMode3 ();
-		MjGameControl.instance.leaveRoomButton.SetActive (true);
 	}
 
 	private void onCoinSpent(string error, string message) {

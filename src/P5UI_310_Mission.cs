@@ -74,6 +74,8 @@ public class P5UI_310_Mission : MonoBehaviour {
 
     void OnMissionLoaded(string error, string message) {
         Loading.Hide();
+        // OnDisable first, so that the refresh does not raise the tab button a second time.
+        OnDisable();
         OnEnable();
     }
 }

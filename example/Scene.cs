@@ -42,7 +42,7 @@ public class Scene {
         Root<TextEffect>("Notice");
         Root<MjHUD>("HUD").gameObject.SetActive(true);
         MjTextureController textures = Root<MjTextureController>("Textures");
-        textures.m_Background.mainTexture = Resources.Load<Texture>("Wallpaper/" + MjSave.instance.wallpaper);
+        textures.SetWallpaper(MjSave.instance.wallpaper);
         textures.gameObject.SetActive(true);
         Act.gameObject.SetActive(true);
     }

@@ -71,7 +71,7 @@ public class P5UI_DeskTab : MonoBehaviour {
             UIEventListener.Get(m_ItemList[i].gameObject).onClick = OnItemClick;
         }
         // Centering is delayed 0.3 s, giving the scroll view time to take the new layout.
-        StartCoroutine(SetItemCetner(0.3f, m_ItemList[m_NowSelectIndex].transform));
+        StartCoroutine(SetItemCenter(0.3f, m_ItemList[m_NowSelectIndex].transform));
     }
 
     void OnItemCenter(GameObject i_Go) {
@@ -104,7 +104,7 @@ public class P5UI_DeskTab : MonoBehaviour {
         MjSave.save();
     }
 
-    IEnumerator SetItemCetner(float i_Time, Transform i_Tran) {
+    IEnumerator SetItemCenter(float i_Time, Transform i_Tran) {
         yield return new WaitForSeconds(i_Time);
         m_ScrollCenter.CenterOn(i_Tran);
     }

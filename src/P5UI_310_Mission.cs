@@ -31,19 +31,19 @@ public class P5UI_310_Mission : MonoBehaviour {
         else {
             CoinValue.SetActive(true);
             m_ReceiveButton.SetActive(true);
-            Mission g = GameServer.LastMission;
+            Mission tMission = GameServer.LastMission;
             // Progress is clamped so the display never shows more than count, e.g. 7 of 5 becomes
             // 5/5.
-            if (g.complete > g.count) g.complete = g.count;
-            StringBuilder warp = new StringBuilder();
+            if (tMission.complete > tMission.count) tMission.complete = tMission.count;
+            StringBuilder tInfo = new StringBuilder();
             // Only the part of the mission name before the first '-' is used as the localization
             // key.
-            string[] tmpMissionName = g.mName.Split('-');
-            warp.Append(TextLocalization.Language.text(tmpMissionName[0])).Append("\n(").Append(g.complete).Append('/').Append(g.count).Append(')');
-            m_MissionInfo.text = warp.ToString();
-            CoinValue.text = g.coin.ToString("N0");
-            ExpValue.text = g.xp.ToString("N0");
-            m_ReceiveButton.SetActive(g.complete >= g.count);
+            string[] tmpMissionName = tMission.mName.Split('-');
+            tInfo.Append(TextLocalization.Language.text(tmpMissionName[0])).Append("\n(").Append(tMission.complete).Append('/').Append(tMission.count).Append(')');
+            m_MissionInfo.text = tInfo.ToString();
+            CoinValue.text = tMission.coin.ToString("N0");
+            ExpValue.text = tMission.xp.ToString("N0");
+            m_ReceiveButton.SetActive(tMission.complete >= tMission.count);
         }
 	}
 	/// <summary>
@@ -65,9 +65,9 @@ public class P5UI_310_Mission : MonoBehaviour {
 
         // Coins are credited locally once the server accepts the claim; XP is only announced here.
         MjSave.earnCurrency(InGameCurrency.coin, GameServer.LastMission.coin);
-		Mission g = GameServer.LastMission;
-		TextEffect.Notice(TextLocalization.Language.text("earn") + "[0000D4]" + g.xp.ToString("N0") + " [FF0000]XP");
-		TextEffect.Notice(TextLocalization.Language.text("earn") + "[0000D4]" + g.coin.ToString("N0") + "[-] " + TextLocalization.Language.text("coin"));
+		Mission tMission = GameServer.LastMission;
+		TextEffect.Notice(TextLocalization.Language.text("earn") + "[0000D4]" + tMission.xp.ToString("N0") + " [FF0000]XP");
+		TextEffect.Notice(TextLocalization.Language.text("earn") + "[0000D4]" + tMission.coin.ToString("N0") + "[-] " + TextLocalization.Language.text("coin"));
         // Querying mission 0 fetches the next mission, after which OnEnable refreshes the page.
         GameServer.missionQuery(0, OnMissionLoaded);
     }

@@ -51,7 +51,7 @@ public class P5UI_301_InTime : MonoBehaviour {
             else if (MjSave.instance.win < winRequired[i]) { break; }
             diff = i + 1;
         }
-        int eStage = MjConfig.PointValue(diff);
+        int ePoint = MjConfig.PointValue(diff);
         estage = diff;
 		//圖片顯示
         int xStage = 0;
@@ -61,12 +61,12 @@ public class P5UI_301_InTime : MonoBehaviour {
             if (MjSave.instance.coin < MjConfig.PointValue(i + 1) * 50) { break; }
 			xStage = i + 1;
         }
-        // The shown entry condition is eStage * 50 coins, which matches the coin test used to pick
+        // The shown entry condition is ePoint * 50 coins, which matches the coin test used to pick
         // diff.
-        m_ItemList[0].Setup(stageInfo[4], stageInfo[0], null, eStage, eStage * 3, TextLocalization.Language.text("entercondition"), (eStage * 50).ToString() + TextLocalization.Language.text("coin"), "estage", estage);
-        m_ItemList[1].Setup(string.Empty, TextLocalization.Language.text("godMode"), null, eStage, eStage * 3, string.Empty, TextLocalization.Language.text("adsFree"), "estage5", xStage);
-		m_ItemList[2].Setup(string.Empty, TextLocalization.Language.text("singleMatch"), null, eStage, eStage * 3, string.Empty, string.Empty, "singleMatch",xStage);
-		m_ItemList[3].Setup(string.Empty, TextLocalization.Language.text("fourMatch"),   null, eStage, eStage * 3, string.Empty, string.Empty,"fourMatch",xStage);
+        m_ItemList[0].Setup(stageInfo[4], stageInfo[0], null, ePoint, ePoint * 3, TextLocalization.Language.text("entercondition"), (ePoint * 50).ToString() + TextLocalization.Language.text("coin"), "estage", estage);
+        m_ItemList[1].Setup(string.Empty, TextLocalization.Language.text("godMode"), null, ePoint, ePoint * 3, string.Empty, TextLocalization.Language.text("adsFree"), "estage5", xStage);
+		m_ItemList[2].Setup(string.Empty, TextLocalization.Language.text("singleMatch"), null, ePoint, ePoint * 3, string.Empty, string.Empty, "singleMatch",xStage);
+		m_ItemList[3].Setup(string.Empty, TextLocalization.Language.text("fourMatch"),   null, ePoint, ePoint * 3, string.Empty, string.Empty,"fourMatch",xStage);
 		//小菜場
 		int eGame20_50 = 20;
 		// This table's second value is 50 rather than 20 * 3 = 60, hence the -10.
